@@ -20,9 +20,9 @@ public sealed class CourseSection : pb::IMessage<CourseSection>
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
   public static pbr::MessageDescriptor Descriptor {
-    // Index 9 is the position of this message among the top-level messages of the course
-    // descriptor file. It shifts if messages are reordered in that file.
-    get { return global::Proto.CourseReflection.Descriptor.MessageTypes[9]; }
+    // Index 2 is the position of this message among the top-level messages of course.proto
+    // (after CourseStep and Command). It shifts if messages are reordered in that file.
+    get { return global::Proto.CourseReflection.Descriptor.MessageTypes[2]; }
   }
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]

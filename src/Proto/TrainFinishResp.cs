@@ -97,7 +97,7 @@ public sealed partial class TrainFinishResp : pb::IMessage<TrainFinishResp>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public override int GetHashCode() {
     int hash = 1;
-    if (Rc != global::Proto.ErrorCode.Success) hash ^= Rc.GetHashCode();
+    if (Rc != global::Proto.ErrorCode.Ok) hash ^= Rc.GetHashCode();
     if (reportInfo_ != null) hash ^= ReportInfo.GetHashCode();
     if (_unknownFields != null) {
       hash ^= _unknownFields.GetHashCode();
@@ -112,7 +112,7 @@ public sealed partial class TrainFinishResp : pb::IMessage<TrainFinishResp>
 
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public void WriteTo(pb::CodedOutputStream output) {
-    if (Rc != global::Proto.ErrorCode.Success) {
+    if (Rc != global::Proto.ErrorCode.Ok) {
       output.WriteRawTag(8);
       output.WriteEnum((int) Rc);
     }
@@ -128,7 +128,7 @@ public sealed partial class TrainFinishResp : pb::IMessage<TrainFinishResp>
   [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
   public int CalculateSize() {
     int size = 0;
-    if (Rc != global::Proto.ErrorCode.Success) {
+    if (Rc != global::Proto.ErrorCode.Ok) {
       size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Rc);
     }
     if (reportInfo_ != null) {
@@ -145,7 +145,7 @@ public sealed partial class TrainFinishResp : pb::IMessage<TrainFinishResp>
     if (other == null) {
       return;
     }
-    if (other.Rc != global::Proto.ErrorCode.Success) {
+    if (other.Rc != global::Proto.ErrorCode.Ok) {
       Rc = other.Rc;
     }
     if (other.reportInfo_ != null) {
