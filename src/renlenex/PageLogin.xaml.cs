@@ -47,7 +47,7 @@ namespace renlenex
             // visibility here.
             switch (ViewModel.Instance.LoginType)
             {
-                case LoginType.Normal:
+                case LoginType.Account:
                     LoginWithAccount.Visibility = Visibility.Visible;
                     LoginWithQRCode.Visibility = Visibility.Hidden;
                     LoginWithOffline.Visibility = Visibility.Hidden;
@@ -80,7 +80,7 @@ namespace renlenex
         private async void PollQRCodeLoginResult()
         {
             var result = await ViewModel.Instance.PollQRCodeLoginResult();
-            if (result == Proto.ErrorCode.OK)
+            if (result == AuthErrorCode.OK)
             {
                 await ProcessLogSuccess();
             }
@@ -212,7 +212,7 @@ namespace renlenex
             try
             {
                 var code = await ViewModel.Instance.LoginMultiplayer();
-                if (code == Proto.ErrorCode.OK)
+                if (code == Proto.ErrorCode.Ok)
                 {
                     Ready?.Invoke(this, EventArgs.Empty);
                 }

@@ -75,3 +75,17 @@ namespace renlenex.Tests
         }
     }
 }
+
+namespace renlenex.Tests
+{
+    /// <summary>An IProgress that keeps every report at once, on the reporting thread.</summary>
+    sealed class Collect<T> : System.IProgress<T>
+    {
+        public readonly System.Collections.Generic.List<T> Items = new System.Collections.Generic.List<T>();
+
+        public void Report(T value)
+        {
+            lock (Items) Items.Add(value);
+        }
+    }
+}
