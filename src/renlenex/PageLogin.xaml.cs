@@ -268,6 +268,11 @@ namespace renlenex
 
         private void AvatarDelete_MouseUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
+            // The delete image sits in the user's item template, so its DataContext is that user.
+            if (((FrameworkElement)sender).DataContext is UserInfo user)
+            {
+                ViewModel.Instance.RemoveUser(user.UID);
+            }
         }
 
         private void Forget_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
