@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using Google.Protobuf;
 using Proto;
@@ -55,8 +54,20 @@ namespace renlenex.Tests
         }
     }
 
-    public class ProtobufConnectorTests
+    public class ProtobufConnectorTests : IDisposable
     {
+        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+
+        public ProtobufConnectorTests()
+        {
+            listener.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+
         private static byte[] Frame(string name, IMessage message)
         {
             var body = message.ToByteArray();
@@ -81,7 +92,7 @@ namespace renlenex.Tests
             return buffer;
         }
 
-        private static async Task<(ProtobufConnector, TcpClient)> Connect(TcpListener listener)
+        private async Task<(ProtobufConnector, TcpClient)> Connect()
         {
             var connector = new ProtobufConnector();
             var connected = new TaskCompletionSource<bool>();
@@ -96,78 +107,60 @@ namespace renlenex.Tests
         [Fact]
         public async Task SendMessageWritesLengthNameAndBody()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            try
-            {
-                var (connector, peer) = await Connect(listener);
-                var message = new TrainFinishReq { CourseCode = "C-1", DeviceID = "dev" };
-                message.ScoreRecords.Add(new CourseScoreRecord { ScoreItemCode = "s", Count = 2 });
-                connector.SendMessage(message);
+            var (connector, peer) = await Connect();
+            var message = new TrainFinishReq { CourseCode = "C-1", DeviceID = "dev" };
+            message.ScoreRecords.Add(new CourseScoreRecord { ScoreItemCode = "s", Count = 2 });
+            connector.SendMessage(message);
 
-                var stream = peer.GetStream();
-                var length = BitConverter.ToInt32(ReadExactly(stream, 4), 0);
-                var nameLength = BitConverter.ToInt32(ReadExactly(stream, 4), 0);
-                var name = Encoding.UTF8.GetString(ReadExactly(stream, nameLength));
-                var body = ReadExactly(stream, length - 8 - nameLength);
+            var stream = peer.GetStream();
+            var length = BitConverter.ToInt32(ReadExactly(stream, 4), 0);
+            var nameLength = BitConverter.ToInt32(ReadExactly(stream, 4), 0);
+            var name = Encoding.UTF8.GetString(ReadExactly(stream, nameLength));
+            var body = ReadExactly(stream, length - 8 - nameLength);
 
-                Assert.Equal("TrainFinishReq", name);
-                Assert.Equal(message, TrainFinishReq.Parser.ParseFrom(body));
-                connector.Disconnect();
-                peer.Close();
-            }
-            finally
-            {
-                listener.Stop();
-            }
+            Assert.Equal("TrainFinishReq", name);
+            Assert.Equal(message, TrainFinishReq.Parser.ParseFrom(body));
+            connector.Disconnect();
+            peer.Close();
         }
 
         [Fact]
         public async Task ReceivedFramesAreRaisedOnlyForKnownNames()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            try
+            var (connector, peer) = await Connect();
+            connector.AddProtoFileDescriptor(CommonReflection.Descriptor);
+            connector.AddProtoFileDescriptor(TcReflection.Descriptor);
+            var received = new List<IMessage>();
+            var last = new TaskCompletionSource<bool>();
+            connector.MessageReceived += (s, m) =>
             {
-                var (connector, peer) = await Connect(listener);
-                connector.AddProtoFileDescriptor(CommonReflection.Descriptor);
-                connector.AddProtoFileDescriptor(TcReflection.Descriptor);
-                var received = new List<IMessage>();
-                var last = new TaskCompletionSource<bool>();
-                connector.MessageReceived += (s, m) =>
-                {
-                    lock (received) received.Add(m);
-                    if (m is TrainFinishResp) last.TrySetResult(true);
-                };
+                lock (received) received.Add(m);
+                if (m is TrainFinishResp) last.TrySetResult(true);
+            };
 
-                var frames = new MemoryStream();
-                foreach (var frame in new[] {
-                    Frame("Resp", new Resp { Code = ErrorCode.EcHasNoData, Message = "none" }),
-                    Frame("NoSuchMessage", new Resp { Message = "lost" }),
-                    Frame("TrainFinishResp", new TrainFinishResp { Rc = ErrorCode.Ok }) })
-                {
-                    frames.Write(frame, 0, frame.Length);
-                }
-                var bytes = frames.ToArray();
-                // Split the frames across two writes so one frame arrives in pieces.
-                await peer.GetStream().WriteAsync(bytes, 0, 10);
-                await Task.Delay(100);
-                await peer.GetStream().WriteAsync(bytes, 10, bytes.Length - 10);
-
-                Assert.True(await Task.WhenAny(last.Task, Task.Delay(5000)) == last.Task, "no message received");
-                lock (received)
-                {
-                    Assert.Equal(2, received.Count);
-                    Assert.Equal(new Resp { Code = ErrorCode.EcHasNoData, Message = "none" }, received[0]);
-                    Assert.IsType<TrainFinishResp>(received[1]);
-                }
-                connector.Disconnect();
-                peer.Close();
-            }
-            finally
+            var frames = new MemoryStream();
+            foreach (var frame in new[] {
+                Frame("Resp", new Resp { Code = ErrorCode.EcHasNoData, Message = "none" }),
+                Frame("NoSuchMessage", new Resp { Message = "lost" }),
+                Frame("TrainFinishResp", new TrainFinishResp { Rc = ErrorCode.Ok }) })
             {
-                listener.Stop();
+                frames.Write(frame, 0, frame.Length);
             }
+            var bytes = frames.ToArray();
+            // Split the frames across two writes so one frame arrives in pieces.
+            await peer.GetStream().WriteAsync(bytes, 0, 10);
+            await Task.Delay(100);
+            await peer.GetStream().WriteAsync(bytes, 10, bytes.Length - 10);
+
+            Assert.True(await Task.WhenAny(last.Task, Task.Delay(5000)) == last.Task, "no message received");
+            lock (received)
+            {
+                Assert.Equal(2, received.Count);
+                Assert.Equal(new Resp { Code = ErrorCode.EcHasNoData, Message = "none" }, received[0]);
+                Assert.IsType<TrainFinishResp>(received[1]);
+            }
+            connector.Disconnect();
+            peer.Close();
         }
     }
 
