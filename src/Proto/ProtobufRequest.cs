@@ -26,7 +26,7 @@ namespace Proto
 			outputStream.Flush();
 			dataStream.Position = 0L;
 
-			var content = new StreamContent(dataStream, (int)dataStream.Length);
+			var content = new StreamContent(dataStream);
 			content.Headers.Add("Content-Type", "application/octet-stream");
 			content.Headers.Add("x-protobuf-binary", "1");
 			if (!String.IsNullOrEmpty(ApiToken))

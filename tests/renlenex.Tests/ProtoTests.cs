@@ -42,6 +42,30 @@ namespace renlenex.Tests
         }
 
         [Fact]
+        public async Task DeviceLogoutWithADefaultIdPostsAnEmptyBody()
+        {
+            string path = null, token = null;
+            byte[] body = null;
+            using (var server = new TestServer(c =>
+            {
+                path = c.Request.Url.AbsolutePath;
+                token = c.Request.Headers["x-api-token"];
+                body = TestServer.ReadBody(c.Request);
+                TestServer.Reply(c, 200, new Resp { Code = ErrorCode.EcHasNotLoginRole }.ToByteArray());
+            }))
+            {
+                var request = new ProtobufRequest { ServiceEndPoint = server.Url + "/lms_api", ApiToken = "tok" };
+
+                var reply = await request.DoRequest("AuthService", "deviceLogout", Resp.Parser, new IDReq { Id = 0 });
+
+                Assert.Equal("/lms_api/service/AuthService/deviceLogout", path);
+                Assert.Equal("tok", token);
+                Assert.Empty(body);
+                Assert.Equal(ErrorCode.EcHasNotLoginRole, reply.Code);
+            }
+        }
+
+        [Fact]
         public async Task NonOkReplyThrowsWithItsText()
         {
             using (var server = new TestServer(c => TestServer.Reply(c, 403, "token expired")))
