@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -88,6 +89,57 @@ namespace renlenex.Tests
                     new Dictionary<string, string> { { "username", "li" }, { "password", "bad" } }));
                 Assert.Equal(AuthErrorCode.PASSWORD_MISMATCH, (AuthErrorCode)error.Code);
                 Assert.Equal("wrong password", error.Message);
+            }
+        }
+
+        [Fact]
+        public async Task GetSendsTheQueryAndThrowsUntilTheCodeIsScanned()
+        {
+            var codes = new List<string>();
+            using (var server = new TestServer(c =>
+            {
+                lock (codes) codes.Add(c.Request.QueryString["code"]);
+                if (codes.Count > 1)
+                    TestServer.Reply(c, 200, "{\"UID\":9,\"Username\":\"wang\",\"Token\":\"t9\"}");
+                else
+                    TestServer.Reply(c, 400, "{\"Code\":240,\"Message\":\"waiting\"}");
+            }))
+            {
+                var url = server.Url + "/auth/wechat/login_code_result";
+                var query = new NameValueCollection { { "code", "k1" } };
+
+                var error = await Assert.ThrowsAsync<BussinessError>(() => HttpUtil.Get<UserInfo>(url, query));
+                Assert.Equal(AuthErrorCode.WAIT_QRCODE_SCAN, (AuthErrorCode)error.Code);
+                var user = await HttpUtil.Get<UserInfo>(url, query);
+
+                Assert.Equal(new[] { "k1", "k1" }, codes);
+                Assert.Equal(9u, user.UID);
+                Assert.Equal("t9", user.Token);
+            }
+        }
+
+        [Fact]
+        public async Task PostWithoutAnswerSendsTheFormAndThrowsOnError()
+        {
+            var forms = new List<string>();
+            using (var server = new TestServer(c =>
+            {
+                var form = new StreamReader(c.Request.InputStream).ReadToEnd();
+                lock (forms) forms.Add(form);
+                if (form == "phoneNumber=13800000000")
+                    TestServer.Reply(c, 200, "");
+                else
+                    TestServer.Reply(c, 404, "{\"Code\":200,\"Message\":\"no such phone\"}");
+            }))
+            {
+                var url = server.Url + "/auth/captcha/retrival";
+                await HttpUtil.Post(url, new Dictionary<string, string> { { "phoneNumber", "13800000000" } });
+
+                var error = await Assert.ThrowsAsync<BussinessError>(() =>
+                    HttpUtil.Post(url, new Dictionary<string, string> { { "phoneNumber", "139" } }));
+                Assert.Equal(new[] { "phoneNumber=13800000000", "phoneNumber=139" }, forms);
+                Assert.Equal(AuthErrorCode.USER_NOT_EXIST, (AuthErrorCode)error.Code);
+                Assert.Equal("no such phone", error.Message);
             }
         }
     }
