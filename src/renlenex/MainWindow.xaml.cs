@@ -126,12 +126,13 @@ namespace renlenex
             GotoSelectCourse();
         }
 
-        private void PageLoading_Ready(object sender, EventArgs e)
+        private async void PageLoading_Ready(object sender, EventArgs e)
         {
             var loginType = ViewModel.Instance.LoginType;
             if (loginType == Common.LoginType.OfflineNologin)
             {
                 ViewModel.Instance.LoginOffline("test", 3600 * 3);
+                await ViewModel.Instance.Update(PageLogin.GetMacAddress());
                 PageLogin_Ready(null, null);
             }
             else

@@ -187,7 +187,7 @@ namespace renlenex
             }
         }
 
-        private void ButtonLoginOffline_Click(object sender, RoutedEventArgs e)
+        private async void ButtonLoginOffline_Click(object sender, RoutedEventArgs e)
         {
             string username = OfflineUsername.Text;
 
@@ -197,10 +197,10 @@ namespace renlenex
                 return;
             }
 
-            // The second argument is 3 * 3600 = 10800. Offline login makes no server call here, so
-            // Ready follows at once.
+            // The second argument is 3 * 3600 = 10800. The course list is then fetched as after the
+            // other logins, and Ready follows it.
             ViewModel.Instance.LoginOffline(username, 3 * 3600);
-            Ready?.Invoke(this, EventArgs.Empty);
+            await ProcessLogSuccess();
         }
 
         private async void ButtonLoginQRCode_Click(object sender, RoutedEventArgs e)
