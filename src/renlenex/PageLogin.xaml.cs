@@ -74,12 +74,21 @@ namespace renlenex
         }
 
         /// <summary>
-        /// Polls once, then polls again one second after every non-OK result. Only an OK result
-        /// ends the loop and moves on to ProcessLogSuccess.
+        /// Polls once, then polls again one second after every non-OK result. A poll that throws,
+        /// such as on a network failure, counts as non-OK. Only an OK result ends the loop and
+        /// moves on to ProcessLogSuccess.
         /// </summary>
         private async void PollQRCodeLoginResult()
         {
-            var result = await ViewModel.Instance.PollQRCodeLoginResult();
+            var result = AuthErrorCode.WAIT_QRCODE_SCAN;
+            try
+            {
+                result = await ViewModel.Instance.PollQRCodeLoginResult();
+            }
+            catch (Exception ex)
+            {
+                logger.Warn("login_code_result 失败, message=" + ex.Message);
+            }
             if (result == AuthErrorCode.OK)
             {
                 await ProcessLogSuccess();
