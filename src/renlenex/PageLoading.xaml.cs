@@ -108,6 +108,7 @@ namespace renlenex
 			catch (Exception ex)
 			{
 				this.ErrorMessage.Content = "下载补丁包失败, " + ex.Message;
+				this.ButtonExit.Visibility = Visibility.Visible;
 			}
 		}
 

@@ -78,6 +78,7 @@ namespace renlenex
                 if (string.IsNullOrEmpty(dataDir))
                 {
                     this.ProgressMessage.Content = "读取???_Data目录失败";
+                    this.BackButton.Visibility = Visibility.Visible;
                     return;
                 }
 
