@@ -108,7 +108,7 @@ namespace renlenex
                     var bootArgumentsFile = ViewModel.Instance.LocalBaseDirectory + $"\\{course.ProgramCode}\\.bootArguments.json";
                     logger.Debug(bootArgumentsFile);
                     File.WriteAllText(bootArgumentsFile, arguments);
-                    Execute("taskkill /f /im \"" + exec + "\"", 10);
+                    Execute("taskkill /f /im \"" + Path.GetFileName(exec) + "\"", 10);
                     var info = new ProcessStartInfo() { FileName = exec, WorkingDirectory = ViewModel.Instance.LocalBaseDirectory + $"\\{course.ProgramCode}", };
                     Process process = new Process();
                     process.StartInfo = info;
@@ -131,7 +131,7 @@ namespace renlenex
         private void ChildProcess_Exited(object sender, EventArgs e)
         {
             StopExportProgress();
-            runningProcess = null;
+            if (sender == runningProcess) runningProcess = null;
             Exit?.Invoke(this, EventArgs.Empty);
         }
 
@@ -141,6 +141,7 @@ namespace renlenex
                 try
                 {
                     runningProcess.Kill();
+                    runningProcess = null;
                 }
                 catch { }
         }
