@@ -260,7 +260,7 @@ namespace renlenex
             var addressFilepath = Path.Combine(this.LocalBaseDirectory, "address.txt");
             if (File.Exists(addressFilepath))
             {
-                ServerAddress = File.ReadAllText(addressFilepath);
+                ServerAddress = File.ReadAllText(addressFilepath).Trim();
             }
 
             AutoCloseDelay = config["AutoCloseDelay"] == null ? 1800 : int.Parse(config.Get("AutoCloseDelay"));
@@ -283,9 +283,9 @@ namespace renlenex
             {
                 ConfigPassword = config.Get("ConfigPassword");
             }
-            if (config["SoftwareMode"] != null && config["SoftwareMode"].Equals("1"))
+            if (config["SoftwareMode"] != null)
             {
-                SoftwareMode = true;
+                SoftwareMode = config["SoftwareMode"].Equals("1");
             }
             if (config["LoginType"] != null)
             {
@@ -513,6 +513,10 @@ namespace renlenex
         internal void ClearAccount()
         {
             Users.Clear();
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockTitleFull"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockTitleQRCode"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockLoginButtonVisiblity"));
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockUserAvatarHeight"));
         }
 
         public async void LogoutDevice()
