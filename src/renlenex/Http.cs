@@ -47,7 +47,7 @@ namespace renlenex
 			else
 			{
 				var error = Newtonsoft.Json.JsonConvert.DeserializeObject<ErrorResult>(await response.Content.ReadAsStringAsync());
-				throw new BussinessError(error.Code, error.Message);
+				throw new BussinessError(error?.Code ?? (int)response.StatusCode, error?.Message ?? response.ReasonPhrase);
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace renlenex
 			if (response.StatusCode != HttpStatusCode.OK)
 			{
 				var error = Newtonsoft.Json.JsonConvert.DeserializeObject<ErrorResult>(await response.Content.ReadAsStringAsync());
-				throw new BussinessError(error.Code, error.Message);
+				throw new BussinessError(error?.Code ?? (int)response.StatusCode, error?.Message ?? response.ReasonPhrase);
 			}
 		}
 
@@ -75,7 +75,7 @@ namespace renlenex
 			else
 			{
 				var error = Newtonsoft.Json.JsonConvert.DeserializeObject<ErrorResult>(await response.Content.ReadAsStringAsync());
-				throw new BussinessError(error.Code, error.Message);
+				throw new BussinessError(error?.Code ?? (int)response.StatusCode, error?.Message ?? response.ReasonPhrase);
 			}
 		}
 	}

@@ -67,6 +67,7 @@ namespace renlenex
             if (Directory.Exists(tmpDir)) Directory.Delete(tmpDir, true);
             Directory.CreateDirectory(tmpDir);
             archive.ExtractToDirectory(tmpDir);
+            archive.Dispose();
             foreach (var item in Directory.GetFiles($"{tmpDir}\\{LatestVersion}"))
             {
                 string filename = Path.GetFileName(item);
