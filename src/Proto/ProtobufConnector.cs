@@ -29,6 +29,7 @@ namespace Proto
 			{
 				var disconnectEventArgs = new SocketAsyncEventArgs();
 				socket.DisconnectAsync(disconnectEventArgs);
+				socket.Close();
 				socket = null;
 				IsConnected = false;
 			}
@@ -53,7 +54,10 @@ namespace Proto
 				var saea = new SocketAsyncEventArgs();
 				saea.RemoteEndPoint = ipEndPoint;
 				saea.Completed += new EventHandler<SocketAsyncEventArgs>(ConnectSaea_Completed);
-				socket.ConnectAsync(saea);
+				if (!socket.ConnectAsync(saea))
+				{
+					ConnectSaea_Completed(socket, saea);
+				}
 				return true;
 			}
 			catch
@@ -75,6 +79,7 @@ namespace Proto
 			}
 			else
 			{
+				socket = null;
 				ConnectFail?.Invoke(this, EventArgs.Empty);
 			}
 		}
@@ -92,8 +97,11 @@ namespace Proto
 			codedStream.Flush();
 
 			// 塞到发送队列
-			sendQueue.Enqueue(stream.ToArray());
-			TryCompleteSend();
+			lock (sendQueue)
+			{
+				sendQueue.Enqueue(stream.ToArray());
+				TryCompleteSend();
+			}
 		}
 
 		private MessageDescriptor GetMessageDescriptor(string messageName)
@@ -173,9 +181,10 @@ namespace Proto
 			}
 			else
 			{
-				// 端开连接了
-				if (e.SocketError == SocketError.ConnectionReset && e.BytesTransferred == 0)
+				// 端开连接了: 对方重置, 或正常关闭(成功但收到0字节)
+				if ((e.SocketError == SocketError.ConnectionReset || e.SocketError == SocketError.Success) && e.BytesTransferred == 0)
 				{
+					Disconnect();
 					Closed?.Invoke(this, EventArgs.Empty);
 				}
 			}
@@ -224,7 +233,7 @@ namespace Proto
 						}
 						if (message != null)
 						{
-							MessageReceived(this, message);
+							MessageReceived?.Invoke(this, message);
 						}
 					}
 					else
@@ -278,8 +287,11 @@ namespace Proto
 				Closed?.Invoke(this, EventArgs.Empty);
 				return;
 			}
-			isSending = false;
-			TryCompleteSend();
+			lock (sendQueue)
+			{
+				isSending = false;
+				TryCompleteSend();
+			}
 		}
 	}
 }

@@ -186,6 +186,54 @@ namespace renlenex.Tests
             connector.Disconnect();
             peer.Close();
         }
+
+        [Fact]
+        public async Task SendMessageFromSeveralThreadsSendsEveryFrameWhole()
+        {
+            var (connector, peer) = await Connect();
+            var senders = new Task[4];
+            for (int t = 0; t < senders.Length; t++)
+            {
+                senders[t] = Task.Run(() =>
+                {
+                    for (int i = 0; i < 500; i++) connector.SendMessage(new Resp { Message = "m" });
+                });
+            }
+
+            var stream = peer.GetStream();
+            stream.ReadTimeout = 5000;
+            for (int i = 0; i < 2000; i++)
+            {
+                var frame = ReadExactly(stream, BitConverter.ToInt32(ReadExactly(stream, 4), 0) - 4);
+                Assert.Equal("Resp", Encoding.UTF8.GetString(frame, 4, BitConverter.ToInt32(frame, 0)));
+                Assert.Equal(new Resp { Message = "m" }, Resp.Parser.ParseFrom(frame, 8, frame.Length - 8));
+            }
+            await Task.WhenAll(senders);
+            connector.Disconnect();
+            peer.Close();
+        }
+
+        [Fact]
+        public async Task ConnectRetriesAfterAFailureAndReportsThePeerClosing()
+        {
+            var connector = new ProtobufConnector();
+            var failed = new TaskCompletionSource<bool>();
+            var connected = new TaskCompletionSource<bool>();
+            var closed = new TaskCompletionSource<bool>();
+            connector.ConnectFail += (s, e) => failed.TrySetResult(true);
+            connector.ConnectSuccess += (s, e) => connected.TrySetResult(true);
+            connector.Closed += (s, e) => closed.TrySetResult(true);
+
+            Assert.True(connector.ConnectAsync("127.0.0.1", TestServer.FreePort()));
+            Assert.True(await Task.WhenAny(failed.Task, Task.Delay(5000)) == failed.Task, "no failure reported");
+            Assert.True(connector.ConnectAsync("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
+            var peer = await listener.AcceptTcpClientAsync();
+            Assert.True(await Task.WhenAny(connected.Task, Task.Delay(5000)) == connected.Task, "no connection reported");
+
+            peer.Close();
+            Assert.True(await Task.WhenAny(closed.Task, Task.Delay(5000)) == closed.Task, "no close reported");
+            Assert.False(connector.IsConnected);
+        }
     }
 
     public class ProtoDescriptorTests
