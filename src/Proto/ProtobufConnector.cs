@@ -90,7 +90,7 @@ namespace Proto
 
 			var stream = new MemoryStream();
 			var messageSize = message.CalculateSize();
-			WriteInt(stream, message.CalculateSize() + messageName.Length + 8);
+			WriteInt(stream, messageSize + messageName.Length + 8);
 			WriteString(stream, messageName);
 			var codedStream = new CodedOutputStream(stream);
 			message.WriteTo(codedStream);

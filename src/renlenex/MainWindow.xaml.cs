@@ -23,8 +23,6 @@ namespace renlenex
             InitializeComponent();
 
             this.DataContext = ViewModel.Instance;
-                        
-            var app = (App)Application.Current;
 
             Unity3dProcess.Instance.Exit += Unity3dProcess_Exit;
             this.GotoLoading();
@@ -34,7 +32,7 @@ namespace renlenex
         {
             this.Dispatcher.Invoke(new Action(() =>
             {
-                PageSelectCourse_Unity3dExit(sender, e);
+                PageSelectMode_Unity3dExit(sender, e);
             }));
         }
 
@@ -157,7 +155,7 @@ namespace renlenex
         private void GotoSelectMode(Common.Course course)
         {
             var page = new PageSelectMode(this, course);
-            page.Unity3dExit += PageSelectCourse_Unity3dExit;
+            page.Unity3dExit += PageSelectMode_Unity3dExit;
             page.BackClick += PageSelectMode_BackClick;
             page.Relogin += PageSelectCourse_Relogin;
             this.PageFrame.Content = page;
@@ -173,7 +171,7 @@ namespace renlenex
             GotoLoading();
         }
 
-        private void PageSelectCourse_Unity3dExit(object sender, EventArgs e)
+        private void PageSelectMode_Unity3dExit(object sender, EventArgs e)
         {
             this.Dispatcher.Invoke(new Action(() =>
             {

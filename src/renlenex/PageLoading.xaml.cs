@@ -16,13 +16,13 @@ namespace renlenex
 	{
 		private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
-		private MainWindow MainWindow;
+		private MainWindow mainWindow;
 		public event EventHandler Ready;
 		ViewModel viewModel = ViewModel.Instance;
 
 		public PageLoading(MainWindow mainWindow)
 		{
-			this.MainWindow = mainWindow;
+			this.mainWindow = mainWindow;
 			this.InitializeComponent();
 			this.ButtonExit.Visibility = Visibility.Hidden;
 			this.DataContext = this.viewModel;
@@ -53,8 +53,6 @@ namespace renlenex
 
 		private async void Update()
 		{
-			var viewModel = ViewModel.Instance;
-
 			if (this.viewModel.LoginType == LoginType.Financial || this.viewModel.LoginType == LoginType.Verification)
 			{
 				await Task.Delay(500);
@@ -79,10 +77,10 @@ namespace renlenex
 			}
 
 			var localVersion = System.Windows.Application.ResourceAssembly.GetName().Version;
-			var latestVesion = Version.Parse(ViewModel.Instance.LatestVersion);
-			if (localVersion < latestVesion)
+			var latestVersion = Version.Parse(ViewModel.Instance.LatestVersion);
+			if (localVersion < latestVersion)
 			{
-				Patch(latestVesion);
+				Patch(latestVersion);
 			}
 			else
 			{
@@ -91,12 +89,10 @@ namespace renlenex
 			}
 		}
 
-		private async void Patch(Version latestVesion)
+		private async void Patch(Version latestVersion)
 		{
-			var news = latestVesion.ToString();
-			ProgressMessage.Content = "发现新版本" + news + ", 正在下载...";
-			var viewModel = ViewModel.Instance;
-			var patcher = new Patcher(viewModel.LocalBaseDirectory, viewModel.UpdateServer, latestVesion);
+			ProgressMessage.Content = "发现新版本" + latestVersion + ", 正在下载...";
+			var patcher = new Patcher(viewModel.LocalBaseDirectory, viewModel.UpdateServer, latestVersion);
 			try
 			{
 				Progress<PatcherProgress> progress = new Progress<PatcherProgress>(OnPatcherProgress);

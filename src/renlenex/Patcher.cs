@@ -48,7 +48,7 @@ namespace renlenex
             }
             if (download)
             {
-                var srcPath = $"{UpdateServer}/fenmetia/{LatestVersion?.ToString()}.zip";
+                var srcPath = $"{UpdateServer}/fenmetia/{LatestVersion}.zip";
                 WebClient wc = new WebClient();
                 wc.DownloadProgressChanged += Wc_DownloadProgressChanged;
                 await wc.DownloadFileTaskAsync(new Uri(srcPath), dstPath);

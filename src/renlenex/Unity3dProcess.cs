@@ -130,7 +130,7 @@ namespace renlenex
 
         private void ChildProcess_Exited(object sender, EventArgs e)
         {
-            StopExportProgress();
+            StopExportProcess();
             if (sender == runningProcess) runningProcess = null;
             Exit?.Invoke(this, EventArgs.Empty);
         }
@@ -146,12 +146,12 @@ namespace renlenex
                 catch { }
         }
 
-        private static void StopExportProgress()
+        private static void StopExportProcess()
         {
             Execute("taskkill /f /im report.exe", 10);
         }
 
-        public static string Execute(string command, int milseconds)
+        public static string Execute(string command, int milliseconds)
         {
             string output = "";//输出字符串  
             if (command != null && !command.Equals(""))
@@ -169,10 +169,10 @@ namespace renlenex
                 {
                     if (process.Start())//开始进程  
                     {
-                        if (milseconds == 0)
+                        if (milliseconds == 0)
                             process.WaitForExit();//这里无限等待进程结束  
                         else
-                            process.WaitForExit(milseconds); //等待进程结束，等待时间为指定的毫秒  
+                            process.WaitForExit(milliseconds); //等待进程结束，等待时间为指定的毫秒  
                         output = process.StandardOutput.ReadToEnd();//读取进程的输出  
                     }
                 }

@@ -584,9 +584,9 @@ namespace renlenex
                 request.Headers.Add("x-api-token: " + token);
                 using (WebResponse response = request.GetResponse())
                 {
-                    string ResponseString = new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd();
-                    logger.Info("UpdateRemainSeconds: " + ResponseString);
-                    var parsed = JsonConvert.DeserializeObject<DataResponse>(ResponseString);
+                    string responseString = new StreamReader(response.GetResponseStream(), Encoding.UTF8).ReadToEnd();
+                    logger.Info("UpdateRemainSeconds: " + responseString);
+                    var parsed = JsonConvert.DeserializeObject<DataResponse>(responseString);
                     if (parsed.code == 0)
                     {
                         this.UpdateUserRemainSeconds(userid, parsed.data);
