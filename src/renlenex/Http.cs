@@ -46,8 +46,7 @@ namespace renlenex
 			}
 			else
 			{
-				var error = Newtonsoft.Json.JsonConvert.DeserializeObject<ErrorResult>(await response.Content.ReadAsStringAsync());
-				throw new BussinessError(error?.Code ?? (int)response.StatusCode, error?.Message ?? response.ReasonPhrase);
+				throw await ReadError(response);
 			}
 		}
 
@@ -58,8 +57,7 @@ namespace renlenex
 			var response = await client.PostAsync(url, content);
 			if (response.StatusCode != HttpStatusCode.OK)
 			{
-				var error = Newtonsoft.Json.JsonConvert.DeserializeObject<ErrorResult>(await response.Content.ReadAsStringAsync());
-				throw new BussinessError(error?.Code ?? (int)response.StatusCode, error?.Message ?? response.ReasonPhrase);
+				throw await ReadError(response);
 			}
 		}
 
@@ -74,9 +72,15 @@ namespace renlenex
 			}
 			else
 			{
-				var error = Newtonsoft.Json.JsonConvert.DeserializeObject<ErrorResult>(await response.Content.ReadAsStringAsync());
-				throw new BussinessError(error?.Code ?? (int)response.StatusCode, error?.Message ?? response.ReasonPhrase);
+				throw await ReadError(response);
 			}
+		}
+
+		/// <summary>The server's error, or the HTTP status when the body holds none.</summary>
+		private static async Task<BussinessError> ReadError(HttpResponseMessage response)
+		{
+			var error = Newtonsoft.Json.JsonConvert.DeserializeObject<ErrorResult>(await response.Content.ReadAsStringAsync());
+			return new BussinessError(error?.Code ?? (int)response.StatusCode, error?.Message ?? response.ReasonPhrase);
 		}
 	}
 

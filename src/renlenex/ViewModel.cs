@@ -183,10 +183,7 @@ namespace renlenex
                 }
             }
             Users.Add(user);
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockTitleFull"));
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockTitleQRCode"));
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockLoginButtonVisiblity"));
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockUserAvatarHeight"));
+            NotifyUsersChanged();
         }
 
         public ObservableCollection<String> Versions { get; private set; }
@@ -238,10 +235,7 @@ namespace renlenex
                 if (Users[i].UID == uid)
                 {
                     Users.RemoveAt(i);
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockTitleFull"));
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockTitleQRCode"));
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockLoginButtonVisiblity"));
-                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockUserAvatarHeight"));
+                    NotifyUsersChanged();
                     return;
                 }
             }
@@ -513,6 +507,12 @@ namespace renlenex
         internal void ClearAccount()
         {
             Users.Clear();
+            NotifyUsersChanged();
+        }
+
+        /// <summary>The Block* properties follow Users.Count.</summary>
+        private void NotifyUsersChanged()
+        {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockTitleFull"));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockTitleQRCode"));
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("BlockLoginButtonVisiblity"));
